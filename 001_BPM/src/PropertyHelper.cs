@@ -1,0 +1,80 @@
+using System.Web.SessionState;
+using BPM;
+using BPM.Resources;
+
+namespace BPM
+{
+    public class PropertyHelper
+    {
+        protected static BPMPropertyCollection _memberProperties;
+        protected static BPMPropertyCollection _userProperties;
+        /// <summary>
+        /// Built on first read from UserProperties, so it always holds every user property first,
+        /// each with "m_" prefixed, then three client string entries.
+        /// </summary>
+        public static BPMPropertyCollection MemberProperties
+        {
+            get
+            {
+                // The null check has no lock, so two threads on first access can each build a
+                // separate collection.
+                if (_memberProperties == null)
+                {
+                    UIStrings uiTxt = new UIStrings();
+
+                    _memberProperties = new BPMPropertyCollection();
+                    // Reading UserProperties here forces that list to be built first.
+                    foreach (PropertyItem p in UserProperties)
+                    {
+                        // Type and level are copied unchanged; only the name gains the "m_"
+                        // prefix, so "userID" becomes "m_userID".
+                        _memberProperties.Add(new PropertyItem("m_" + p.PropertyName, p.PropertyType, p.Level));
+                    }
+                    _memberProperties.Add(new PropertyItem("addInIP", typeof(string), 1));
+                    _memberProperties.Add(new PropertyItem("addInLocalTime", typeof(string), 1));
+                    _memberProperties.Add(new PropertyItem("addInGreenwich", typeof(string), 1));
+                }
+                return _memberProperties;
+            }
+        }
+
+        /// <summary>
+        /// Built once on first read and then shared by every caller of the class for as long as the
+        /// static fields live.
+        /// </summary>
+        public static BPMPropertyCollection UserProperties
+        {
+            get
+            {
+                if (_userProperties == null)
+                {
+                    UIStrings uiTxt = new UIStrings();
+                    _userProperties = new BPMPropertyCollection();
+                    
+                    _userProperties.Add(new PropertyItem("userID", typeof(string), 1));
+                    _userProperties.Add(new PropertyItem("activeState", typeof(int), 3));
+                    _userProperties.Add(new PropertyItem("executionID", typeof(string), 1));
+                    _userProperties.Add(new PropertyItem("executionStakeholderID", typeof(int), 3));
+                    _userProperties.Add(new PropertyItem("objectID", typeof(string), 3));
+                    _userProperties.Add(new PropertyItem("executionStakeholderName", typeof(string), 1));
+
+                    _userProperties.Add(new PropertyItem("modelExecutionStakeholderID", typeof(string), 1));
+                    _userProperties.Add(new PropertyItem("modelObjectID", typeof(string), 2));
+                    _userProperties.Add(new PropertyItem("modelExecutionStakeholderName", typeof(string), 1));
+                    _userProperties.Add(new PropertyItem("modelDimensionID", typeof(string), 2));
+
+                    _userProperties.Add(new PropertyItem("currentDimensionID", typeof(string), 3));
+                    _userProperties.Add(new PropertyItem("currentDimensionName", typeof(string), 1));
+
+                    _userProperties.Add(new PropertyItem("currentObjectTypeID", typeof(string), 1));
+                    _userProperties.Add(new PropertyItem("currentObjectID", typeof(string), 2));
+                    // This name is built from a localized UI string, so it depends on the resource
+                    // text available when the list is first built.
+                    _userProperties.Add(new PropertyItem("_" + uiTxt["Property_ExecutionStakeholder"] + "(BPM_ExecutionStakeholder)", typeof(string), 1));
+                }
+
+                return _userProperties;
+            }
+        }
+    }
+}
