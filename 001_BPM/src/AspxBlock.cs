@@ -10,6 +10,11 @@ namespace BPM
 
 		public const Byte TypeCode = 129;
 
+		/// <summary>
+		/// 带 GUID 写出的代码块的前缀，其后为 36 位 GUID 与文本。
+		/// </summary>
+		public const string CODE = "#ASPX:";
+
 		#endregion
 		
 		#region Private Instance Variables

@@ -31,8 +31,8 @@ namespace BPM
             // Fields come back in the exact order Write emits them, account first and then full
             // name; reordering either method alone swaps the two values on load.
             Segment s = (Segment)pkg.ReadSegment();
-            s.Read(out _userAccount);
-            s.Read(out _memberFullName);
+            s.Read(ref _userAccount);
+            s.Read(ref _memberFullName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -130,9 +130,9 @@ namespace BPM
         {
             // Read order must match Write: data source, table name, then the repeatable flag.
             Segment s = (Segment)pkg.ReadSegment();
-            s.Read(out _datasourceName);
-            s.Read(out _tableName);
-            s.Read(out _isRepeatableTable);
+            s.Read(ref _datasourceName);
+            s.Read(ref _tableName);
+            s.Read(ref _isRepeatableTable);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -192,6 +192,20 @@ namespace BPM
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TableIdentity()
         {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TableIdentity(string datasourceName, string tableName)
+            : this(datasourceName, tableName, false)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TableIdentity(string datasourceName, string tableName, bool isRepeatableTable)
+        {
+            _datasourceName = datasourceName;
+            _tableName = tableName;
+            _isRepeatableTable = isRepeatableTable;
         }
     }
 }
@@ -275,13 +289,13 @@ namespace BPM
             // These seven reads must mirror Write field for field and type for type; a prefix read
             // out of place shifts every later integer and the description.
             Segment s = (Segment)pkg.ReadSegment();
-            s.Read(out _sntableName);
-            s.Read(out _sncolumnName);
-            s.Read(out _snPrefix);
-            s.Read(out _snColumns);
-            s.Read(out _snFrom);
-            s.Read(out _snIncrement);
-            s.Read(out _sndesc);
+            s.Read(ref _sntableName);
+            s.Read(ref _sncolumnName);
+            s.Read(ref _snPrefix);
+            s.Read(ref _snColumns);
+            s.Read(ref _snFrom);
+            s.Read(ref _snIncrement);
+            s.Read(ref _sndesc);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -8,10 +8,6 @@ namespace BPM
     /// </summary>
     public class BPMConvert
     {
-        private const int TypeToken128 = 0x02000026;
-        private const int TypeToken129 = 0x020000B0;
-        private const int TypeToken240 = 0x01000044;
-
         /// <summary>
         /// Entry point: convert any value to type specified by tagType
         /// </summary>
@@ -31,7 +27,7 @@ namespace BPM
                 {
                     // Any conversion failure is reported as a FormatError carrying the value text
                     // and the target type name, so the original exception is not passed on.
-                    throw new BPMException(BPMExceptionType.FormatError, new object[] {((null == value) ? X4vckRISblwYfhcLu1.yMs8kGHnxK8u8PsnAJ.D75ygOBQH(6) : value.ToString()), tagType.Name});
+                    throw new BPMException(BPMExceptionType.TypeConvertFail, new object[] {((null == value) ? X4vckRISblwYfhcLu1.yMs8kGHnxK8u8PsnAJ.D75ygOBQH(6) : value.ToString()), tagType.Name});
                 }
                 return result;
             }
@@ -103,7 +99,7 @@ namespace BPM
                 // instead of failing.
                 if (!allowCode)
                 {
-                    throw new BPMException(BPMExceptionType.FormatError, new object[] {text, tagType.Name});
+                    throw new BPMException(BPMExceptionType.TypeConvertFail, new object[] {text, tagType.Name});
                 }
                 result = new CodeBlock(text, true);
             }
@@ -211,13 +207,13 @@ namespace BPM
                 case 18:
                     return typeof(String);
                 case 128:
-                    // Codes 128, 129 and 240 map to types resolved from metadata tokens; any code
+                    // Codes 128, 129 and 240 are those that Package.WriteObject writes; any code
                     // not listed here, including negative ones, falls back to Object.
-                    return ResolveType(TypeToken128);
+                    return typeof(CodeBlock);
                 case 129:
-                    return ResolveType(TypeToken129);
+                    return typeof(AspxBlock);
                 case 240:
-                    return ResolveType(TypeToken240);
+                    return typeof(Guid);
                 default:
                     return typeof(Object);
             }
@@ -234,17 +230,17 @@ namespace BPM
             {
                 return (int)code;
             }
-            // Only Object-coded types can match the token types, so built-in types never reach
+            // Only Object-coded types can match these types, so built-in types never reach
             // these lookups.
-            if ((object)type == (object)ResolveType(TypeToken240))
+            if ((object)type == (object)typeof(Guid))
             {
                 return 240;
             }
-            if ((object)type == (object)ResolveType(TypeToken128))
+            if ((object)type == (object)typeof(CodeBlock))
             {
                 return 128;
             }
-            if ((object)type == (object)ResolveType(TypeToken129))
+            if ((object)type == (object)typeof(AspxBlock))
             {
                 return 129;
             }
@@ -370,15 +366,6 @@ namespace BPM
                 return true;
             }
             return str[0] == '"' && str[length - 1] == '"';
-        }
-
-        /// <summary>
-        /// Resolves a metadata token against the module that defines BPMConvert, so a token only
-        /// names the intended type within that module.
-        /// </summary>
-        private static Type ResolveType(int metadataToken)
-        {
-            return typeof(BPMConvert).Module.ResolveType(metadataToken);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace BPM
 
 		protected virtual void OnDuplicateKey(string key)
 		{
-			throw new BPMException(BPMExceptionType.DUPLICATE_KEY, key);
+			throw new BPMException(BPMExceptionType.DicDuplicateKey, key);
 		}
 
 		protected override void OnInsertComplete(int index, T value)

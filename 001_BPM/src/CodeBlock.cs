@@ -50,6 +50,11 @@ namespace BPM
 
         public const byte TypeCode = 0x80;
 
+        /// <summary>
+        /// 带 GUID 写出的运算代码段的前缀，其后为 36 位 GUID 与代码。
+        /// </summary>
+        public const string CODE = "#CODE:";
+
         protected string _codeText;
 
         public string CodeText

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using BPM.Controls.Shapes;
 
 namespace BPM
 {

@@ -58,8 +58,8 @@ namespace BPM
 		{
 			pkg.BeginSegment();
 			pkg.EndSegment();
-			pkg.Write(this.ReferencedAssemblies);
-			pkg.Write(this.Header);
+			pkg.Write((IPackableItem)this.ReferencedAssemblies);
+			pkg.Write((IPackableItem)this.Header);
 		}
 	}
 }

@@ -16,8 +16,8 @@ namespace BPM
 
 			// Field order must match Write exactly: day then offset.
 			s = pkg.ReadSegment();
-			s.Read(out _monthDay);
-			s.Read(out _monthOffset);
+			s.Read(ref _monthDay);
+			s.Read(ref _monthOffset);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

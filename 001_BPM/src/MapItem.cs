@@ -12,6 +12,12 @@ namespace BPM {
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    public MapItem(string name, string mapTo) {
+      _name = name;
+      _mapto = mapTo;
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public override void Read(Package pkg) {
       Segment segment = pkg.ReadSegment();
       // Name is read before the target, mirroring Write; swapping either side alone swaps the two

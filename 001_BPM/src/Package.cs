@@ -331,12 +331,12 @@ namespace BPM
                 catch (Exception exception)
                 {
                     string message = string.Format(BPM.TextMessage.exInnerReceive, exception.Message, Environment.TickCount - startTick);
-                    throw new BPMException(BPMExceptionType.FailReceiveDataFromServer, cn.Server, cn.Port, message);
+                    throw new BPMException(BPMExceptionType.RecvDataFromServerFailed, cn.Server, cn.Port, message);
                 }
                 this._position += count;
                 if (count == 0)
                 {
-                    throw new BPMException(BPMExceptionType.FailReceiveDataFromServer, cn.Server, cn.Port, "");
+                    throw new BPMException(BPMExceptionType.RecvDataFromServerFailed, cn.Server, cn.Port, "");
                 }
             }
             this._flag = this.PackageFlagInBuffer;
@@ -359,7 +359,7 @@ namespace BPM
             }
             catch (Exception exception)
             {
-                throw new BPMException(BPMExceptionType.FailLoadPackageFromFile, new object[] { fileName, exception.Message });
+                throw new BPMException(BPMExceptionType.ReadFileErr, new object[] { fileName, exception.Message });
             }
             finally
             {
@@ -466,7 +466,7 @@ namespace BPM
             }
             catch (Exception exception)
             {
-                throw new BPMException(BPMExceptionType.FailSavePackageToFile, new object[] { fileName, exception.Message });
+                throw new BPMException(BPMExceptionType.WriteFileErr, new object[] { fileName, exception.Message });
             }
             finally
             {
@@ -512,7 +512,7 @@ namespace BPM
             }
             catch (Exception exception)
             {
-                throw new BPMException(BPMExceptionType.FailSendDataToServer, new object[] { cn.Server, cn.Port, exception.Message });
+                throw new BPMException(BPMExceptionType.SendDataToServerFailed, new object[] { cn.Server, cn.Port, exception.Message });
             }
         }
 
@@ -524,7 +524,7 @@ namespace BPM
             }
             else if (aspxBlock.GUID != Guid.Empty)
             {
-                this.Write(string.Concat("", aspxBlock.GUID.ToString(), aspxBlock.AspxText));
+                this.Write(string.Concat(AspxBlock.CODE, aspxBlock.GUID.ToString(), aspxBlock.AspxText));
             }
             else
             {
@@ -556,7 +556,7 @@ namespace BPM
             }
             else if (codeBlock.GUID != Guid.Empty)
             {
-                this.Write(string.Concat("", codeBlock.GUID.ToString(), codeBlock.CodeText));
+                this.Write(string.Concat(CodeBlock.CODE, codeBlock.GUID.ToString(), codeBlock.CodeText));
             }
             else
             {

@@ -16,6 +16,16 @@ namespace BPM
 		protected int _length;
 
         /// <summary>
+        /// Calculator for a package with the given flag; Length starts with the package head.
+        /// </summary>
+        /// <param name="flag">flag</param>
+        public PackageCalc(PackageFlag flag)
+            : base(flag, true)
+        {
+            _length = PackageHeadLength;
+        }
+
+        /// <summary>
         /// BeginSegment
         /// </summary>
         /// <param name="ver">version</param>
@@ -185,6 +195,16 @@ namespace BPM
 			// Counts encoded bytes, not characters. For example, "abc" in a one-byte-per-character
 			// encoding costs 4 + 3 = 7 bytes.
 			_length += _encoding.GetByteCount(value);
+        }
+
+        /// <summary>
+        /// Write type code
+        /// </summary>
+        /// <param name="typeCode">type code</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Write(TypeCode typeCode)
+		{
+			_length += 1;
         }
 
         /// <summary>

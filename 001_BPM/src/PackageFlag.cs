@@ -7,6 +7,7 @@ namespace BPM
     {
         InfoList,
         InfoDefine,
-        InfoCompiled
+        InfoCompiled,
+        PackOneSegment
     }
 }

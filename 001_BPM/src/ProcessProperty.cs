@@ -254,8 +254,8 @@ namespace BPM{
 
             // Collections are written after EndSegment, matching the pkg.Read calls that follow
             // the segment in Read.
-            pkg.Write(_referencedAssemblies);
-            pkg.Write(_header);
+            pkg.Write((IPackableItem)_referencedAssemblies);
+            pkg.Write((IPackableItem)_header);
         }
         #endregion
     }

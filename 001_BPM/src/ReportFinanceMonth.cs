@@ -20,8 +20,8 @@ namespace BPM
 			s = pkg.ReadSegment();
 			// Enabled precedes DateField here and in Write; changing either order misreads saved
 			// packages.
-			s.Read(out _enabled);
-			s.Read(out _dateField);
+			s.Read(ref _enabled);
+			s.Read(ref _dateField);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,14 +19,14 @@ namespace BPM
 			public SecBuffer(int bufferSize)
 			{
 				cbBuffer = bufferSize;
-				BufferType = (int) SecBufferType.Token;
+				BufferType = (int) SecBufferType.SECBUFFER_TOKEN;
 				pvBuffer = Marshal.AllocHGlobal(bufferSize);
 			}
         
 			public SecBuffer(byte[] secBufferBytes) 
 			{
 				cbBuffer = secBufferBytes.Length;
-				BufferType = (int) SecBufferType.Token;
+				BufferType = (int) SecBufferType.SECBUFFER_TOKEN;
 				pvBuffer = Marshal.AllocHGlobal(cbBuffer);
 				Marshal.Copy(secBufferBytes, 0, pvBuffer, cbBuffer);
 			}

@@ -1,8 +1,5 @@
 using System;
 using System.Reflection.Emit;
-using BPM.Serialization;
-using BPM.SqlErrors;
-using BPM.Design;
 using BPM.Collections;
 
 

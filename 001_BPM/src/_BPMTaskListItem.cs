@@ -191,26 +191,26 @@ namespace BPM
         public override void Read(Package pkg)
         {
             Segment segment = pkg.ReadSegment();
-            segment.Read(out _taskid);
-            segment.Read(out _stepid);
-            segment.Read(out _processName);
-            segment.Read(out _ownerPosition);
-            segment.Read(out _ownerAccount);
-            segment.Read(out _ownerFullName);
-            segment.Read(out _agentAccount);
-            segment.Read(out _agentFullName);
-            segment.Read(out _createAt);
-            segment.Read(out _description);
-            segment.Read(out _stepName);
-            segment.Read(out _receiveAt);
-            segment.Read(out _share);
+            segment.Read(ref _taskid);
+            segment.Read(ref _stepid);
+            segment.Read(ref _processName);
+            segment.Read(ref _ownerPosition);
+            segment.Read(ref _ownerAccount);
+            segment.Read(ref _ownerFullName);
+            segment.Read(ref _agentAccount);
+            segment.Read(ref _agentFullName);
+            segment.Read(ref _createAt);
+            segment.Read(ref _description);
+            segment.Read(ref _stepName);
+            segment.Read(ref _receiveAt);
+            segment.Read(ref _share);
             // Written with WriteIEnum, so this read must stay paired with that encoding if either
             // side changes.
-            segment.Read(out _taskState);
-            segment.Read(out _serialNum);
-            segment.Read(out _timeoutFirstNotifyDate);
-            segment.Read(out _timeoutDeadline);
-            segment.Read(out _timeoutNotifyCount);
+            segment.Read(ref _taskState);
+            segment.Read(ref _serialNum);
+            segment.Read(ref _timeoutFirstNotifyDate);
+            segment.Read(ref _timeoutDeadline);
+            segment.Read(ref _timeoutNotifyCount);
         }
 
         /// <summary>

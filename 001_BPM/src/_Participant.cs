@@ -1,9 +1,6 @@
 using System;
 using System.Text;
 using System.Runtime.CompilerServices;
-using BPM.Client;
-using BPM.ServerLib;
-using BPM.CommLib;
 
 namespace BPM
 {
@@ -260,9 +257,9 @@ bf = (string)col.Express != Express;
 		/// or data from the other side is read into the wrong fields.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining )]
-		public override void Read(ServerLib.Package pkg)
+		public override void Read(Package pkg)
 		{
-			ServerLib.Segment body = pkg.ReadSegment();
+			Segment body = pkg.ReadSegment();
 			
 			body.Read(ref _participantType);
 			body.Read(ref _param1);
@@ -284,7 +281,7 @@ bf = (string)col.Express != Express;
 		/// next to param1-3.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining )]
-		public override void Write(ServerLib.Package pkg)
+		public override void Write(Package pkg)
 		{
 			pkg.BeginSegment();
 	

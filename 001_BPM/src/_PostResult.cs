@@ -37,7 +37,7 @@ namespace BPM
             pkg.Write(_customMessage);
             pkg.EndSegment();
             // Accounts are written outside the segment, after EndSegment.
-            pkg.Write(Accounts);
+            pkg.Write((IPackableItem)Accounts);
         }
 
         public BPMObjectNameCollection Accounts
