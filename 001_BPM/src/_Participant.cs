@@ -1754,9 +1754,9 @@ bf = (string)col.Express != Express;
 						break;
 				}
 
-				// Only "{0}" is replaced with SParam5. The subject is put in front by Concat
-				// instead of through the format.
-				userTypeText = string.Concat (userTypeText, FmtCommonFilterDept.Replace("{0}",	CommonFunc.GetExpressFormat(this.SParam5, true)));
+				// The department filter is applied as in SponsorDspString: {0} is the subject and
+				// {1} is the department in SParam5.
+				userTypeText = string.Format (FmtCommonFilterDept, userTypeText, CommonFunc.GetExpressFormat(this.SParam5, true));
 				
 				switch (sponsorType)
 				{
