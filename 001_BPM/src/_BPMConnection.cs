@@ -1,4 +1,5 @@
 using System;
+using System.Net.Sockets;
 
 namespace BPM
 {
@@ -73,6 +74,45 @@ namespace BPM
             _language = "CN";
             _port = DefaultPort;
             this.ConnectionTimeout = 30;
+        }
+
+        /// <summary>
+        /// Opens the socket to the server and port within ConnectionTimeout seconds.
+        /// </summary>
+        public void Open(String server, int port)
+        {
+            _server = server;
+            _port = port;
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            try
+            {
+                IAsyncResult result = socket.BeginConnect(server, port, null, null);
+                if (!result.AsyncWaitHandle.WaitOne(this.ConnectionTimeout * 1000))
+                {
+                    throw new BPMException(BPMExceptionType.ConnectServerFailedTimeout, server, port);
+                }
+                socket.EndConnect(result);
+            }
+            catch (SocketException)
+            {
+                socket.Close();
+                throw new BPMException(BPMExceptionType.ConnectServerFailed, server, port);
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
+            _socket = socket;
+        }
+
+        public void Close()
+        {
+            if (_socket != null)
+            {
+                _socket.Close();
+                _socket = null;
+            }
         }
 
     }
