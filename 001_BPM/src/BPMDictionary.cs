@@ -15,7 +15,7 @@ namespace BPM
 		/// Keys are stored lower-cased, giving case-insensitive lookup; when null, lookups fall
 		/// back to the base list.
 		/// </summary>
-		private Dictionary<string, T> _dictionary;
+		private Dictionary<string, T> _dictionary = new Dictionary<string, T>();
 
 		public override bool Contains(string key)
 		{

@@ -20,7 +20,7 @@ namespace BPM
 		}
 
 		protected FlowDataTableData _parentTable;
-		private HybridDictionary _store;
+		private HybridDictionary _store = new HybridDictionary();
 
 		internal void Add(string columnName, object value)
 		{
