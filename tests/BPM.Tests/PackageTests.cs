@@ -97,6 +97,42 @@ namespace BPM.Tests
 			Assert.Equal(id, o);
 		}
 
+		/// <summary>
+		/// Packs a new object of each packable type, reads it into another and packs that again,
+		/// twice: the second and third packages must match (a null code block reads back empty,
+		/// so the first may differ). Types whose collections a caller's subclass supplies are left
+		/// to the tests that supply them.
+		/// </summary>
+		[Fact]
+		public void EveryObjectReadsBackWhatItWrote()
+		{
+			string failed = string.Empty;
+			foreach (Type type in typeof(BPMObject).Assembly.GetTypes())
+			{
+				if (!typeof(IPackableItem).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null
+					|| type == typeof(FlowDataSetData) || type == typeof(FlowDataTableData) || type == typeof(_BPMMethodInfo))
+					continue;
+				try
+				{
+					Package pkg = new Package(PackageType.Success, Activator.CreateInstance(type));
+					byte[] previous = null;
+					for (int i = 0; i < 2; i++)
+					{
+						IPackableItem read = (IPackableItem)Activator.CreateInstance(type);
+						Received(pkg).Read(read);
+						previous = pkg.GetBuffer();
+						pkg = new Package(PackageType.Success, read);
+					}
+					Assert.Equal(previous, pkg.GetBuffer());
+				}
+				catch (Exception e)
+				{
+					failed += type.Name + ": " + e.Message + "\n";
+				}
+			}
+			Assert.Equal(string.Empty, failed);
+		}
+
 		[Fact]
 		public void PackageWithNoValuesHoldsOnlyItsHead()
 		{
