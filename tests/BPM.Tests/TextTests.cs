@@ -91,6 +91,9 @@ namespace BPM.Tests
 			leader.SParam1 = "boss";
 			Assert.Equal("User(\"bob\")Role(\"boss\")", leader.DisplayString);
 			Assert.Equal("User(\"bob\")Role(\"boss\")", leader.GenExpress());
+			Assert.True(leader.IsValid);
+			leader.SParam4 = "";
+			Assert.False(leader.IsValid);
 
 			_Participant sponsor = new _Participant();
 			sponsor.ParticipantType = ParticipantType.InitiatorDeptLeader;
@@ -100,6 +103,10 @@ namespace BPM.Tests
 			sponsor.SParam5 = "sales";
 			Assert.Equal("InitiatorFilterDept(\"sales\")DeptLeader(\"a\", \"b\")", sponsor.DisplayString);
 			Assert.Equal(sponsor.DisplayString, sponsor.GenExpress());
+			Assert.True(sponsor.IsValid);
+			sponsor.ParticipantType = ParticipantType.Unknown;
+			Assert.False(sponsor.IsValid);
+			Assert.Null(sponsor.GenExpress());
 
 			_Participant specified = new _Participant();
 			specified.ParticipantType = ParticipantType.SpecifiedUser;
