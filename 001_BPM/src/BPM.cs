@@ -96,7 +96,7 @@ namespace BPM
                 }
                 else
                 {
-                    s = "Local Data Source";
+                    s = Strings._DefaultDataSource;
                 }
                 return s;
             }
