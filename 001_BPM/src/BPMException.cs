@@ -108,10 +108,8 @@ namespace BPM
 
 				foreach ( CompilerError err in errRes.Errors )
 				{
-					// The reader is built from the first error's FileName text, not from err's
-					// own, so every error's line is taken from that one source string, counting
-					// lines from its start.
-					StringReader sourceReader = new StringReader( errRes.Errors[0].FileName );
+					// The reader is built from the error's FileName text, which holds its source.
+					StringReader sourceReader = new StringReader( err.FileName );
 
 					string strOneLine = string.Empty;
 
@@ -184,8 +182,9 @@ namespace BPM
 
 			segData.Read( ref nTemp );
 
-			// With a count of zero _params is left as it was; after the package constructor it
-			// stays null, and Write and TryGetParam then read its Length.
+			// _params is set whatever the count, an empty array for zero, as Write and
+			// TryGetParam read its Length.
+			_params = new string[0];
 			if ( nTemp != 0 )
 			{
 				List<string> readParams = new List<string>();
@@ -246,9 +245,11 @@ namespace BPM
 				{}
 			}
 			
-			// The resolved title goes to Report(e, s), which uses it only for non-BPM exceptions;
-			// a BPMException shows its own dialog with the default title.
-			Report(e,s);
+			// A BPMException shows its own dialog with this title through ReportErr.
+			if(e is BPMException )
+				((BPMException)e).ReportErr(strTitleResourceName, list);
+			else
+				Report(e,s);
 		}
 		
 		/// <summary>

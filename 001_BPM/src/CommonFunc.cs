@@ -172,20 +172,11 @@ namespace BPM
 			if(type == VariableType.Variable)
 			{
 				// 表达式变量
-				strResult = strTemp.Substring(3, strTemp.Length - 5) + (toString ? "}" : string.Empty);
+				strResult = (toString ? "{" : string.Empty) + strTemp.Substring(3, strTemp.Length - 5) + (toString ? "}" : string.Empty);
 			}
 			else if(type == VariableType.String)
 			{
-				if(toString)
-				{
-					// This rewrite applies only when toString is true. It is done before the
-					// quotes are added, so any quote characters never pass through Replace.
-					strResult = strTemp.Replace("Sum", "Ser");
-				}
-				else
-				{
-					strResult = strTemp;
-				}
+				strResult = strTemp;
 
 				if(addQuotation)
 				{

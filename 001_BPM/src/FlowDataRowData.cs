@@ -20,7 +20,7 @@ namespace BPM
 		}
 
 		protected FlowDataTableData _parentTable;
-		private HybridDictionary _store = new HybridDictionary();
+		private HybridDictionary _store = new HybridDictionary(true);
 
 		internal void Add(string columnName, object value)
 		{

@@ -925,6 +925,14 @@ namespace BPM
                     this.Write((uint)value);
                     return;
 
+                case TypeCode.Int64:
+                    this.Write((long)value);
+                    return;
+
+                case TypeCode.UInt64:
+                    this.Write((ulong)value);
+                    return;
+
                 case TypeCode.Single:
                     this.Write((float)value);
                     return;

@@ -43,7 +43,7 @@ namespace BPM
 
 		/// <summary>
 		/// Localised format strings are shared by every instance. They are null until
-		/// CheckAndLoadFmtString runs, and DisplayString calls it before any of them are used.
+		/// CheckAndLoadFmtString runs, and DisplayString and GenExpress call it before any are used.
 		/// </summary>
 		protected static string FmtCommonFilterDept;
 		protected static string FmtCommonInitiator;
@@ -171,14 +171,15 @@ bf = (string)col.Express != Express;
 		}
 		/// <summary>
 		/// Builds the expression that is evaluated to resolve this participant. Unknown types give
-		/// null and Custom gives its own code text. The other branches use the Fmt strings, so
-		/// those must already be loaded, for example through DisplayString.
+		/// null and Custom gives its own code text. The other branches use the Fmt strings, which
+		/// are loaded first.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining )]
 		public virtual string GenExpress()
 		{
 			string retVal;
 			
+			CheckAndLoadFmtString();
 			
 			switch (_participantType)
 			{
@@ -1541,10 +1542,7 @@ bf = (string)col.Express != Express;
 	
 						break;
 					case ParticipantSpecifiedType.SpecDeptAllLeader:
-						// SpecDeptAllLeader gives the same "Leader(a, b)" text as the Leader
-						// sub-type. Equals compares this expression, so two such participants with
-						// the same values compare equal.
-						retVal = "Leader(" + CommonFunc.GetExpressFormat(SParam1, true)+ ", " + CommonFunc.GetExpressFormat(SParam2, true) + ")";
+						retVal = "SpecDeptAllLeader(" + CommonFunc.GetExpressFormat(SParam1, true)+ ", " + CommonFunc.GetExpressFormat(SParam2, true) + ")";
 	
 						break;
 					case ParticipantSpecifiedType.SpecDeptAllRole:

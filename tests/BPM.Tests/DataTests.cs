@@ -116,7 +116,7 @@ namespace BPM.Tests
 			table.ColumnList.Add(id);
 			table.ColumnList.Add(note);
 			FlowDataRowData full = new FlowDataRowData();
-			full["id"] = 1;
+			full["ID"] = 1;
 			full["note"] = "a";
 			FlowDataRowData partial = new FlowDataRowData();
 			partial["id"] = 2;
@@ -144,6 +144,7 @@ namespace BPM.Tests
 			FlowDataRowData[] rows = new FlowDataRowData[2];
 			int n = 0;
 			foreach (FlowDataRowData r in table2.RowList) rows[n++] = r;
+			Assert.Equal(1, rows[0]["id"]);
 			Assert.Equal("a", rows[0]["note"]);
 			Assert.Equal(3, rows[1]["id"]);
 			Assert.False(rows[1].Contains("note"));

@@ -58,7 +58,8 @@ namespace BPM.Tests
 			Assert.Equal(VariableType.Unknow, CommonFunc.GetVarType(null));
 			Assert.Equal(VariableType.String, CommonFunc.GetVarTypeExt("42"));
 			Assert.Equal("a", CommonFunc.GetExpressFormat("<%=a%>", false));
-			Assert.Equal("\"Ser\"", CommonFunc.GetExpressFormat(" Sum ", true));
+			Assert.Equal("{a}", CommonFunc.GetExpressFormat("<%=a%>", true));
+			Assert.Equal("\"Summer Team\"", CommonFunc.GetExpressFormat(" Summer Team ", true));
 			Assert.Equal("Sum", CommonFunc.GetExpressFormat("Sum", false, false));
 			Assert.Equal("1a", CommonFunc.GetExpressFormat("1a", true));
 			Assert.Equal("$[e1]", CommonFunc.GetVariableStoreString("e1"));

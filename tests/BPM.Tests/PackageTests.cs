@@ -77,6 +77,9 @@ namespace BPM.Tests
 			pkg.WriteObject(aspx);
 			pkg.WriteObject(new AspxBlock("plain"));
 			pkg.WriteObject(id);
+			pkg.WriteObject(5L);
+			pkg.WriteObject(7UL);
+			pkg.WriteObject("end");
 			pkg.EndSegment();
 			pkg.EndPackage();
 
@@ -95,6 +98,12 @@ namespace BPM.Tests
 			Assert.Equal("plain", o.ToString());
 			s.ReadObject(ref o);
 			Assert.Equal(id, o);
+			s.ReadObject(ref o);
+			Assert.Equal(5L, o);
+			s.ReadObject(ref o);
+			Assert.Equal(7UL, o);
+			s.ReadObject(ref o);
+			Assert.Equal("end", o);
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -26,6 +27,14 @@ namespace BPM.Tests
 			Assert.Equal(BPMExceptionType.TypeConvertFail, read.ExceptionType);
 			Assert.Equal("Int32", read.TryGetParam(1));
 			Assert.Null(read.TryGetParam(2));
+			read = new BPMException(PackageTests.Received(new Package(PackageType.Exception, new BPMException(BPMExceptionType.PackageFormatError))));
+			Assert.Null(read.TryGetParam(0));
+			Assert.Equal(PackageType.Exception, new Package(PackageType.Exception, read).Type);
+
+			CompilerResults results = new CompilerResults(null);
+			results.Errors.Add(new CompilerError("a", 1, 1, "E1", "one"));
+			results.Errors.Add(new CompilerError("x\ny", 2, 1, "E2", "two"));
+			Assert.Equal("E1: a one" + Environment.NewLine + "E2: y two" + Environment.NewLine, new BPMException(BPMExceptionType.UnKnowError, results).TryGetParam(0));
 
 			MemoryStream stream = new MemoryStream();
 			new BinaryFormatter().Serialize(stream, e);
@@ -78,19 +87,22 @@ namespace BPM.Tests
 			Assert.Contains("The operation \"save\" failed: disk full", box);
 
 			box = ShownBox(() => BPMException.Report(new BPMException(BPMExceptionType.DicDuplicateKey, "k"), "Error_Caption", "load"));
+			Assert.Equal("BPM - load", box[0]);
 			Assert.Contains("An item named \"k\" already exists.", box);
 		}
 
 		[Fact]
 		public void ParticipantsDisplayAndExpressFromShippedFormats()
 		{
+			foreach (FieldInfo f in typeof(_Participant).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+				f.SetValue(null, null);
 			_Participant leader = new _Participant();
 			leader.ParticipantType = ParticipantType.UserDirectLeader;
 			leader.SParam4 = "bob";
 			leader.LeaderType = ParticipantLeaderType.Role;
 			leader.SParam1 = "boss";
-			Assert.Equal("User(\"bob\")Role(\"boss\")", leader.DisplayString);
 			Assert.Equal("User(\"bob\")Role(\"boss\")", leader.GenExpress());
+			Assert.Equal("User(\"bob\")Role(\"boss\")", leader.DisplayString);
 			Assert.True(leader.IsValid);
 			leader.SParam4 = "";
 			Assert.False(leader.IsValid);
@@ -117,6 +129,8 @@ namespace BPM.Tests
 			Assert.Contains("t.getColValue(c, i)", specified.GenExpress());
 			specified.SpecifiedType = ParticipantSpecifiedType.Leader;
 			Assert.Equal("Leader(\"t\", \"c\")", specified.DisplayString);
+			specified.SpecifiedType = ParticipantSpecifiedType.SpecDeptAllLeader;
+			Assert.Equal("SpecDeptAllLeader(\"t\", \"c\")", specified.GenExpress());
 
 			_OutServer server = new _OutServer();
 			server.SParam1 = "step1";
