@@ -184,20 +184,16 @@ namespace BPM
 
 			// _params is set whatever the count, an empty array for zero, as Write and
 			// TryGetParam read its Length.
-			_params = new string[0];
-			if ( nTemp != 0 )
+			List<string> readParams = new List<string>();
+
+			for ( int i = 0; i < nTemp; i++ )
 			{
-				List<string> readParams = new List<string>();
-
-				for ( int i = 0; i < nTemp; i++ )
-				{
-					string sParam = null;
-					segData.Read( ref sParam );
-					readParams.Add( sParam );
-				}
-
-				_params = readParams.ToArray();
+				string sParam = null;
+				segData.Read( ref sParam );
+				readParams.Add( sParam );
 			}
+
+			_params = readParams.ToArray();
 		}
 
 		/// <summary>
