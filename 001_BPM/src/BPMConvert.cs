@@ -147,17 +147,18 @@ namespace BPM
                 return text.Substring(1, ((text.Length) - 2));
             }
             // An integer check must come before the decimal check, since every all-digit text also
-            // passes IsDouble. Digit runs beyond the int range make int.Parse throw
-            // OverflowException.
-            if (IsNumber(text))
+            // passes IsDouble. Digit runs beyond the int range fall through to the decimal check;
+            // empty text and a lone "." pass both checks but parse as neither and are returned.
+            int intValue;
+            if (IsNumber(text) && int.TryParse(text, out intValue))
             {
-                return int.Parse(text);
+                return intValue;
             }
-            if (IsDouble(text))
+            float floatValue;
+            if (IsDouble(text) && float.TryParse(text, out floatValue))
             {
-                // The result is a float, not a double. A lone "." passes IsDouble and then makes
-                // float.Parse throw.
-                return float.Parse(text);
+                // The result is a float, not a double.
+                return floatValue;
             }
             return text;
         }

@@ -94,9 +94,8 @@ namespace BPM
 				{
 					string oldKeyLower = oldKey.ToLower();
 					string newKeyLower = newKey.ToLower();
-					// The old entry is removed before adding; if the new name clashes, the item is
-					// left unindexed.
-					this._dictionary.Remove(oldKeyLower);
+					// The new entry is added before the old one is removed, so a clashing name leaves
+					// the item indexed under its old name.
 					try
 					{
 						this._dictionary.Add(newKeyLower, value);
@@ -105,6 +104,7 @@ namespace BPM
 					{
 						this.OnDuplicateKey(newKey);
 					}
+					this._dictionary.Remove(oldKeyLower);
 				}
 			}
 		}

@@ -117,9 +117,9 @@ namespace BPM
 					for ( int readCount = 0; readCount < err.Line; readCount++ )
 						strOneLine = sourceReader.ReadLine();
 
-					// A null strOneLine here means the source has fewer lines than err.Line, or
-					// err.Line is zero or less so the loop never ran and the value stays empty.
-					if ( strOneLine.StartsWith( "------------------" ) )
+					// A null strOneLine here means the source has fewer lines than err.Line, and no
+					// source line is shown; for err.Line zero or less the value stays empty.
+					if ( strOneLine != null && strOneLine.StartsWith( "------------------" ) )
 						strOneLine = strOneLine.Substring( 8, strOneLine.Length - 10 );
 
 					strErrors.Append( err.ErrorNumber );
@@ -213,7 +213,7 @@ namespace BPM
 		public static void Report(Exception e, string strTitle)
 		{
 			if(e is BPMException )
-				((BPMException)e).ReportErr();
+				MessageBox.Show(null, e.Message, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			else
 				MessageBox.Show(null, e.Message, strTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}

@@ -76,9 +76,9 @@ namespace BPM
                 }
                 else if (key == "integrated security")
                 {
-                    // Any value other than one matching "true" under NameCompare.EquName, such as
-                    // "SSPI", sets a non-trusted connection.
-                    if (NameCompare.EquName(val, "true"))
+                    // "true" and "SSPI", matched under NameCompare.EquName, set a trusted
+                    // connection; any other value sets a non-trusted one.
+                    if (NameCompare.EquName(val, "true") || NameCompare.EquName(val, "sspi"))
                         cnn.TrustedConnection = true;
                     else
                         cnn.TrustedConnection = false;

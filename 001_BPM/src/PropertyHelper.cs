@@ -17,22 +17,23 @@ namespace BPM
             get
             {
                 // The null check has no lock, so two threads on first access can each build a
-                // separate collection.
+                // separate collection; the field is set only once its collection is full.
                 if (_memberProperties == null)
                 {
                     UIStrings uiTxt = new UIStrings();
 
-                    _memberProperties = new BPMPropertyCollection();
+                    BPMPropertyCollection properties = new BPMPropertyCollection();
                     // Reading UserProperties here forces that list to be built first.
                     foreach (PropertyItem p in UserProperties)
                     {
                         // Type and level are copied unchanged; only the name gains the "m_"
                         // prefix, so "userID" becomes "m_userID".
-                        _memberProperties.Add(new PropertyItem("m_" + p.PropertyName, p.PropertyType, p.Level));
+                        properties.Add(new PropertyItem("m_" + p.PropertyName, p.PropertyType, p.Level));
                     }
-                    _memberProperties.Add(new PropertyItem("addInIP", typeof(string), 1));
-                    _memberProperties.Add(new PropertyItem("addInLocalTime", typeof(string), 1));
-                    _memberProperties.Add(new PropertyItem("addInGreenwich", typeof(string), 1));
+                    properties.Add(new PropertyItem("addInIP", typeof(string), 1));
+                    properties.Add(new PropertyItem("addInLocalTime", typeof(string), 1));
+                    properties.Add(new PropertyItem("addInGreenwich", typeof(string), 1));
+                    _memberProperties = properties;
                 }
                 return _memberProperties;
             }
@@ -49,28 +50,29 @@ namespace BPM
                 if (_userProperties == null)
                 {
                     UIStrings uiTxt = new UIStrings();
-                    _userProperties = new BPMPropertyCollection();
+                    BPMPropertyCollection properties = new BPMPropertyCollection();
                     
-                    _userProperties.Add(new PropertyItem("userID", typeof(string), 1));
-                    _userProperties.Add(new PropertyItem("activeState", typeof(int), 3));
-                    _userProperties.Add(new PropertyItem("executionID", typeof(string), 1));
-                    _userProperties.Add(new PropertyItem("executionStakeholderID", typeof(int), 3));
-                    _userProperties.Add(new PropertyItem("objectID", typeof(string), 3));
-                    _userProperties.Add(new PropertyItem("executionStakeholderName", typeof(string), 1));
+                    properties.Add(new PropertyItem("userID", typeof(string), 1));
+                    properties.Add(new PropertyItem("activeState", typeof(int), 3));
+                    properties.Add(new PropertyItem("executionID", typeof(string), 1));
+                    properties.Add(new PropertyItem("executionStakeholderID", typeof(int), 3));
+                    properties.Add(new PropertyItem("objectID", typeof(string), 3));
+                    properties.Add(new PropertyItem("executionStakeholderName", typeof(string), 1));
 
-                    _userProperties.Add(new PropertyItem("modelExecutionStakeholderID", typeof(string), 1));
-                    _userProperties.Add(new PropertyItem("modelObjectID", typeof(string), 2));
-                    _userProperties.Add(new PropertyItem("modelExecutionStakeholderName", typeof(string), 1));
-                    _userProperties.Add(new PropertyItem("modelDimensionID", typeof(string), 2));
+                    properties.Add(new PropertyItem("modelExecutionStakeholderID", typeof(string), 1));
+                    properties.Add(new PropertyItem("modelObjectID", typeof(string), 2));
+                    properties.Add(new PropertyItem("modelExecutionStakeholderName", typeof(string), 1));
+                    properties.Add(new PropertyItem("modelDimensionID", typeof(string), 2));
 
-                    _userProperties.Add(new PropertyItem("currentDimensionID", typeof(string), 3));
-                    _userProperties.Add(new PropertyItem("currentDimensionName", typeof(string), 1));
+                    properties.Add(new PropertyItem("currentDimensionID", typeof(string), 3));
+                    properties.Add(new PropertyItem("currentDimensionName", typeof(string), 1));
 
-                    _userProperties.Add(new PropertyItem("currentObjectTypeID", typeof(string), 1));
-                    _userProperties.Add(new PropertyItem("currentObjectID", typeof(string), 2));
+                    properties.Add(new PropertyItem("currentObjectTypeID", typeof(string), 1));
+                    properties.Add(new PropertyItem("currentObjectID", typeof(string), 2));
                     // This name is built from a localized UI string, so it depends on the resource
                     // text available when the list is first built.
-                    _userProperties.Add(new PropertyItem("_" + uiTxt["Property_ExecutionStakeholder"] + "(BPM_ExecutionStakeholder)", typeof(string), 1));
+                    properties.Add(new PropertyItem("_" + uiTxt["Property_ExecutionStakeholder"] + "(BPM_ExecutionStakeholder)", typeof(string), 1));
+                    _userProperties = properties;
                 }
 
                 return _userProperties;

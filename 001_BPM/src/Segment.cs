@@ -1659,6 +1659,11 @@ namespace BPM
 				value = null;
 				break;
 			default:
+				if (! Peek (num))
+				{
+					return false;
+				}
+				
 				value = _package._encoding.GetString (_buffer, _position, num);
 				
 				// Seek to the End

@@ -29,11 +29,11 @@ namespace BPM
 						{
 							value = value.Trim();
 						}
-						// Pairs whose key or value is empty after trimming are dropped; a repeated
-						// key makes Dictionary.Add throw.
+						// Pairs whose key or value is empty after trimming are dropped; for a repeated
+						// key the later value wins.
 						if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(value))
 						{
-							dict.Add(key, value);
+							dict[key] = value;
 						}
 					}
 				}

@@ -438,12 +438,12 @@ namespace BPM
         public override bool Equals(object obj)
         {
             FlowDataColumnData c2d = obj as FlowDataColumnData;
-            // Values are compared with ==, which compares object references for boxed values, so
-            // two columns holding equal numbers in separate boxes are unequal. DataType,
-            // DisplayName, MaxLength, PrimaryKey, AutoIncrement, AllowNull, AllowSearch and the
-            // fourth parameter take no part in the comparison.
-            return c2d != null && c2d.ColumnName == this.ColumnName && c2d.MapTo == this.MapTo && c2d.DefaultValue == 
-                this.DefaultValue && c2d.SaveValue == this.SaveValue && c2d.FilterValue == this.FilterValue && 
+            // Values are compared with object.Equals, so two columns holding equal numbers in
+            // separate boxes are equal. DataType, DisplayName, MaxLength, PrimaryKey,
+            // AutoIncrement, AllowNull, AllowSearch and the fourth parameter take no part in the
+            // comparison.
+            return c2d != null && c2d.ColumnName == this.ColumnName && c2d.MapTo == this.MapTo && object.Equals(c2d.DefaultValue, 
+                this.DefaultValue) && object.Equals(c2d.SaveValue, this.SaveValue) && object.Equals(c2d.FilterValue, this.FilterValue) && 
                 c2d.AllowRead == this.AllowRead && c2d.AllowWrite == this.AllowWrite && c2d.AllowExport == 
                 this.AllowExport;
         }
@@ -528,9 +528,9 @@ namespace BPM
         /// <returns></returns>
         public override string ToString()
         {
-            // Throws when DataType is null. Name and type name are joined with no separator, for
+            // A null DataType adds nothing. Name and type name are joined with no separator, for
             // example "Amount" and System.Int32 give "AmountSystem.Int32".
-            return this._name + this._dataType.ToString();
+            return this._name + this._dataType;
         }
 
         /// <summary>

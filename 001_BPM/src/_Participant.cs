@@ -96,12 +96,11 @@ namespace BPM
 		private static void CheckAndLoadFmtString()
 		{
   // Nothing locks this check. Two threads may both load the strings, but each writes the same
-  // resource values, so the outcome is the same.
+  // resource values, so the outcome is the same; the tested field is set last.
   if (FmtCommonInitiator == null)
 				{
 					BPM.Resources.UIStrings sr = new BPM.Resources.UIStrings(); 
 					FmtCommonFilterDept = sr["Format_Common_FilterDept"];
-					FmtCommonInitiator = sr["Format_Common_Initiator"];
 					FmtCommonStepRecipient = sr["Format_Common_StepRecipient"];
 					FmtCommonUser = sr["Format_Common_User"];
 					FmtDirectLeaderLeader = sr["Format_DirectLeader_Leader"];
@@ -136,6 +135,7 @@ namespace BPM
 					FmtSponsorRole = sr["Format_Sponsor_Role"];
 					FmtUserType1 = sr["Format_UserType_1"];
 					FmtUserType2 = sr["Format_UserType_2"];
+					FmtCommonInitiator = sr["Format_Common_Initiator"];
 				}
 		}
 		
@@ -155,8 +155,8 @@ namespace BPM
 			bool bf;
 			
 			
-			// Express reads _express.CodeText without a null test, so both sides need an
-			// expression assigned before they are compared.
+			// Express gives an empty string for an unset expression, so participants of one type
+			// with no expression compare equal.
 			if (col._participantType == _participantType) 
 bf = (string)col.Express != Express;
 			
@@ -510,15 +510,15 @@ bf = (string)col.Express != Express;
 			}
 		}
 		/// <summary>
-		/// The setter always wraps the text in a new CodeBlock. The getter needs _express to have
-		/// been set, by this setter or by Read.
+		/// The setter always wraps the text in a new CodeBlock. The getter gives an empty string
+		/// while _express is unset, as GenExpress does for Custom.
 		/// </summary>
 		public System.String Express
 		{
 			[MethodImpl(MethodImplOptions.NoInlining )]
 			get
 			{
-				return _express.CodeText ;
+				return _express == null ? string.Empty : _express.CodeText ;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining )]

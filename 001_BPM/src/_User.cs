@@ -97,7 +97,7 @@ WWWHomePage = user.WWWHomePage;
 foreach(string key in user.ExtAttributes.Keys)
 {
 _values.Remove(key);
-this.Add(key, user[key]);
+this.Add(key, user.ExtAttributes[key]);
 }
 Disabled = user.Disabled;
 

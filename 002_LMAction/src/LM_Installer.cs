@@ -92,7 +92,7 @@ namespace LM_Action
 
                 if (!string.IsNullOrEmpty(target))
                 {
-                    SetFolderACL(target, "Users", FileSystemRights.FullControl, AccessControlType.Allow);
+                    SetFolderACL(target, "Users", FileSystemRights.ReadAndExecute, AccessControlType.Allow);
                 }
 
                 File.AppendAllText(_logFile, DateTime.Now.ToString() + "   copy ok " + server + ",virtualRoot:" + vDir+",physicalRoot:" + target + "\r\n");

@@ -15,7 +15,7 @@ namespace BPM.Tests
 			Assert.Null(cnn.Password);
 			Assert.Equal(1433, cnn.Port);
 			Assert.True(cnn.TrustedConnection);
-			Assert.False(CnnData.Parse("server=a;integrated security=SSPI").TrustedConnection);
+			Assert.True(CnnData.Parse("server=a;integrated security=SSPI").TrustedConnection);
 			Assert.Equal(BPMExceptionType.ConnectionStringEmpty, Assert.Throws<BPMException>(() => CnnData.Parse("")).ExceptionType);
 		}
 
@@ -141,6 +141,8 @@ namespace BPM.Tests
 			Assert.Equal(typeof(int), id2.DataType);
 			Assert.Equal(5, id2.DefaultValue);
 			Assert.Equal("id=5", id2.ValueString);
+			Assert.Equal(id, id2);
+			Assert.Equal(string.Empty, new FlowDataColumnData().ToString());
 			FlowDataRowData[] rows = new FlowDataRowData[2];
 			int n = 0;
 			foreach (FlowDataRowData r in table2.RowList) rows[n++] = r;

@@ -24,6 +24,8 @@ namespace BPM.Tests
 			Assert.Equal(1.5f, BPMConvert.GetConstant("1.5"));
 			Assert.Equal("a b", BPMConvert.GetConstant("\"a b\""));
 			Assert.Equal("x1", BPMConvert.GetConstant("x1"));
+			Assert.Equal(string.Empty, BPMConvert.GetConstant("  "));
+			Assert.Equal(99999999999f, BPMConvert.GetConstant("99999999999"));
 			Assert.Equal("'q'", BPMConvert.GetUIString("'q'"));
 			Assert.Equal("5", BPMConvert.GetUIString(5));
 			Assert.Equal(string.Empty, BPMConvert.GetUIString(null));

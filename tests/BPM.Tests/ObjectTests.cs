@@ -30,6 +30,7 @@ namespace BPM.Tests
 			Assert.False(dict.Contains("alpha"));
 			Assert.Same(a, dict.TryGetItem("GAMMA"));
 			Assert.Throws<BPMException>(() => dict.OnItemRename("Gamma", "Beta", a));
+			Assert.Same(a, dict.TryGetItem("gamma"));
 
 			dict.Remove(a);
 			Assert.Null(dict.TryGetItem("gamma"));

@@ -34,7 +34,8 @@ namespace BPM.Tests
 			CompilerResults results = new CompilerResults(null);
 			results.Errors.Add(new CompilerError("a", 1, 1, "E1", "one"));
 			results.Errors.Add(new CompilerError("x\ny", 2, 1, "E2", "two"));
-			Assert.Equal("E1: a one" + Environment.NewLine + "E2: y two" + Environment.NewLine, new BPMException(BPMExceptionType.UnKnowError, results).TryGetParam(0));
+			results.Errors.Add(new CompilerError("z", 3, 1, "E3", "three"));
+			Assert.Equal("E1: a one" + Environment.NewLine + "E2: y two" + Environment.NewLine + "E3:  three" + Environment.NewLine, new BPMException(BPMExceptionType.UnKnowError, results).TryGetParam(0));
 
 			MemoryStream stream = new MemoryStream();
 			new BinaryFormatter().Serialize(stream, e);
@@ -106,6 +107,7 @@ namespace BPM.Tests
 			Assert.True(leader.IsValid);
 			leader.SParam4 = "";
 			Assert.False(leader.IsValid);
+			Assert.Equal(new _Participant(), new _Participant());
 
 			_Participant sponsor = new _Participant();
 			sponsor.ParticipantType = ParticipantType.InitiatorDeptLeader;
