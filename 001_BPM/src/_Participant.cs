@@ -197,10 +197,7 @@ bf = (string)col.Express != Express;
 					break;
 				// A Custom participant with no code block gives an empty string rather than null.
 				case ParticipantType.Custom:
-					if (_express == null)
-						retVal = string.Empty;
-					else
-					retVal = _express.CodeText ;
+					retVal = this.Express ;
 					
 					break;
 				case ParticipantType.SpecifiedUser:
@@ -511,7 +508,7 @@ bf = (string)col.Express != Express;
 		}
 		/// <summary>
 		/// The setter always wraps the text in a new CodeBlock. The getter gives an empty string
-		/// while _express is unset, as GenExpress does for Custom.
+		/// while _express is unset.
 		/// </summary>
 		public System.String Express
 		{
